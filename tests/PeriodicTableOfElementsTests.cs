@@ -27,7 +27,13 @@ namespace Tests
             {
                 key.SetValue("DB", file);
             }
-            var table = new PeriodicTableOfElements();
+            PeriodicTableOfElements table;
+            // A reader that lets others only read stands for a write-protected install folder:
+            // the table must open the file for reading alone.
+            using (new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.Read))
+            {
+                table = new PeriodicTableOfElements();
+            }
             File.Delete(file);
             return table;
         }

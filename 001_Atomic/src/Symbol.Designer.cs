@@ -215,17 +215,20 @@ namespace Atomic
             Point pt = new Point(3, 3);
             Font ft = new Font("Verdana", 6.5f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             TextRenderer.DrawText(g, s2, ft, pt, c); // Element Atomic Number
+            ft.Dispose();
 
             pt = new Point(20, 30);
             ft = new Font("Verdana", 14, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             var f = TextFormatFlags.HorizontalCenter;
             var r = new Rectangle(1, 13, 50, 26);
             TextRenderer.DrawText(g, s, ft, r, c, Color.Transparent, f); // Element Symbol
+            ft.Dispose();
 
             pt = new Point(20, 50);
             ft = new Font("Verdana", 6.5f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             r = new Rectangle(1, 35, 50, 18);
             TextRenderer.DrawText(g, s3, ft, r, c, Color.Transparent, f); // Element Weight
+            ft.Dispose();
         }
 
         private void Symbol_Paint(object sender, PaintEventArgs e)

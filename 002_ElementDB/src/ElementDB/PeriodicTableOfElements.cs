@@ -24,7 +24,8 @@ namespace ElementDB
 			if(key != null )
 			{
 				string rr=(string)key.GetValue("DB");
-				FileStream f = new FileStream(rr , FileMode.Open);
+				key.Close();
+				FileStream f = new FileStream(rr , FileMode.Open, FileAccess.Read);
 				XmlReader r = new XmlTextReader(f) { XmlResolver = null };
 
 				// XmlResolver is null, so DTDs and external entities in the file are not fetched;
