@@ -14,23 +14,22 @@ namespace ElementDB
 		private dataroot _Table;
 		public PeriodicTableOfElements()
 		{
-			XmlSerializer s = new XmlSerializer(typeof(dataroot));
-			string test = Directory.GetCurrentDirectory();
+			XmlSerializer serializer = new XmlSerializer(typeof(dataroot));
 			RegistryKey rk=Registry.LocalMachine;
-			string s1 = @"SOFTWARE\GarreVex\Chem Duko";
-			RegistryKey key=rk.OpenSubKey(s1);
+			string keyName = @"SOFTWARE\GarreVex\Chem Duko";
+			RegistryKey key=rk.OpenSubKey(keyName);
 			// If the registry key is absent, _Table stays null and every member below throws on
 			// use.
 			if(key != null )
 			{
-				string rr=(string)key.GetValue("DB");
+				string dbFile=(string)key.GetValue("DB");
 				key.Close();
-				FileStream f = new FileStream(rr , FileMode.Open, FileAccess.Read);
+				FileStream f = new FileStream(dbFile , FileMode.Open, FileAccess.Read);
 				XmlReader r = new XmlTextReader(f) { XmlResolver = null };
 
 				// XmlResolver is null, so DTDs and external entities in the file are not fetched;
 				// only the local stream is read.
-				_Table = (dataroot)s.Deserialize(r);
+				_Table = (dataroot)serializer.Deserialize(r);
 				f.Close();
 				IComparer myComparer = new ElementComparer();
 				Array.Sort(_Table.PeriodicTable , myComparer );          
