@@ -45,7 +45,7 @@ namespace Atomic
 
         private int _Col;
 
-        private int _Image;
+        private int _Background;
 
         private bool drawn;
 
@@ -166,14 +166,14 @@ namespace Atomic
         {
             get
             {
-                return _Image;
+                return _Background;
             }
             set
             {
-                _Image = value;
-                if (_Image >= 0)
+                _Background = value;
+                if (_Background >= 0)
                 {
-                    SymbolBox.Image = Images.Images[_Image];
+                    SymbolBox.Image = Images.Images[_Background];
                 }
                 else
                 {
@@ -195,39 +195,36 @@ namespace Atomic
         /// </summary>
         public void Draw(Graphics g)
         {
-            if (_Image < 0)
+            if (_Background < 0)
                 return;
 
             Color c = Color.Black;
-            if (_Image == 1)
+            if (_Background == 1)
             {
                 // If it's a black element block, make the font color white.
                 c = Color.White;
             }
 
-            string s = _Symbol;
-            string s2 = _Number.ToString();
-            string s3 = _Weight.ToString("##.#");
+            string number = _Number.ToString();
+            string weight = _Weight.ToString("##.#");
 
             g.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighSpeed;
             g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
 
             Point pt = new Point(3, 3);
-            Font ft = new Font("Verdana", 6.5f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-            TextRenderer.DrawText(g, s2, ft, pt, c); // Element Atomic Number
+            Font ft = new Font("Verdana", 6.5f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            TextRenderer.DrawText(g, number, ft, pt, c); // Element Atomic Number
             ft.Dispose();
 
-            pt = new Point(20, 30);
-            ft = new Font("Verdana", 14, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            ft = new Font("Verdana", 14, FontStyle.Regular, GraphicsUnit.Point, 0);
             var f = TextFormatFlags.HorizontalCenter;
             var r = new Rectangle(1, 13, 50, 26);
-            TextRenderer.DrawText(g, s, ft, r, c, Color.Transparent, f); // Element Symbol
+            TextRenderer.DrawText(g, _Symbol, ft, r, c, Color.Transparent, f); // Element Symbol
             ft.Dispose();
 
-            pt = new Point(20, 50);
-            ft = new Font("Verdana", 6.5f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            ft = new Font("Verdana", 6.5f, FontStyle.Regular, GraphicsUnit.Point, 0);
             r = new Rectangle(1, 35, 50, 18);
-            TextRenderer.DrawText(g, s3, ft, r, c, Color.Transparent, f); // Element Weight
+            TextRenderer.DrawText(g, weight, ft, r, c, Color.Transparent, f); // Element Weight
             ft.Dispose();
         }
 
